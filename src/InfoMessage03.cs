@@ -30,13 +30,12 @@ public class InfoMessage03 : MonoBehaviour
     }
 
     /// <summary>
-    /// Next is set after EndGame has already chosen the button state, so the button stays hidden
-    /// this time.
+    /// Next is set before EndGame chooses the button state, so the next-mission button is shown.
     /// </summary>
     public void FinishMethod()
     {
-        GameManager.GetComponent<GameManagerScript>().EndGame("Mission completed!");
         GameManager.GetComponent<GameManagerScript>().Next = true;
+        GameManager.GetComponent<GameManagerScript>().EndGame("Mission completed!");
     }
 
     void OnTriggerEnter(Collider other)

@@ -12,7 +12,7 @@ public class SimpleCarBotScript1 : MonoBehaviour
     public bool Obstical;
 
     /// <summary>
-    /// This bot has no per-lane ID; its spawn is chosen by BotSpeed after each collision.
+    /// This bot has no per-lane ID; its spawn is chosen by BotSpeed at each collision.
     /// </summary>
     Vector3 TocusBot1,TocusBot2, TocusBotVec;
     public bool MissionComplete;
@@ -49,14 +49,8 @@ public class SimpleCarBotScript1 : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         {
-            // The bot is moved to the spawn chosen by the previous collision; on the first
-            // collision that is still the zero vector.
-            TocusBot.transform.position = TocusBotVec;
-            TocusBot.transform.rotation = Quaternion.Euler(0, 90, 0);
-            GetComponent<Rigidbody>().Sleep();
-            GetComponent<Rigidbody>().WakeUp();
-            // Only a bot with BotSpeed exactly 8 uses TocusBot2 afterwards; every other speed uses
-            // TocusBot1.
+            // Only a bot with BotSpeed exactly 8 uses TocusBot2; every other speed uses TocusBot1.
+            // The spawn is chosen before the move, so the first collision uses it too.
             if (BotSpeed == 8)
             {
                 TocusBotVec = TocusBot2;
@@ -65,6 +59,10 @@ public class SimpleCarBotScript1 : MonoBehaviour
             {
                 TocusBotVec = TocusBot1;
             }
+            TocusBot.transform.position = TocusBotVec;
+            TocusBot.transform.rotation = Quaternion.Euler(0, 90, 0);
+            GetComponent<Rigidbody>().Sleep();
+            GetComponent<Rigidbody>().WakeUp();
         }
     }
 
