@@ -25,6 +25,7 @@ public class Rig
         GM.MistakeText = new GameObject("MistakeText");
         GM.MistakeText.AddComponent<Text>();
         GM.NextMissionButton = new GameObject("NextMissionButton");
+        GM.NextMissionButton.SetActive(false);
         GM.GoMessage = new GameObject("GoMessage");
         GM.Info = new GameObject("Info");
         GM.InfoText = new GameObject("InfoText").AddComponent<Text>();
