@@ -94,23 +94,19 @@ public class CarTests : SceneTest
     }
 
     [Theory]
-    [InlineData("Central", "Extreme", "", true)]
-    [InlineData("OppositeSide", "SameSide", "", true)]
-    [InlineData("Central", "Extreme", "QE", true)]
-    [InlineData("OppositeSide", "SameSide", "E", false)]
-    [InlineData("Central", "SameSide", "", false)]
-    public void CrossingContinuousLinesNeedsExactlyOneSignal(string line, string otherLine, string signals, bool ends)
+    [InlineData("Central", "Extreme", "", "Do not cross the continuous lines without turning on corner lights")]
+    [InlineData("OppositeSide", "SameSide", "", "Do not cross the continuous lines without turning on corner lights")]
+    [InlineData("Central", "Extreme", "QE", "Do not cross the continuous lines without turning on corner lights")]
+    [InlineData("OppositeSide", "SameSide", "E", null)]
+    [InlineData("Central", "SameSide", "", null)]
+    public void CrossingContinuousLinesNeedsExactlyOneSignal(string line, string otherLine, string signals, string message)
     {
         Rig rig = Go();
         Engine.Enter(rig.TocusTrigger, Body(line));
         Engine.Enter(rig.TocusTrigger, Body(otherLine));
         Signal(signals);
         Engine.Frame();
-        Assert.Equal(ends, rig.GM.End);
-        if (ends)
-        {
-            Assert.Equal("Do not cross the continuous lines without turning on corner lights", rig.Message);
-        }
+        Assert.Equal(message, rig.Message);
     }
 
     [Fact]

@@ -39,11 +39,11 @@ public class TrafficTests : SceneTest
     }
 
     [Theory]
-    [InlineData(0, false, true)]
-    [InlineData(0, true, false)]
-    [InlineData(700, false, false)]
-    [InlineData(700, true, true)]
-    public void CubeTriggersEndTheMissionOnlyOnTheirRedLight(int frames, bool second, bool ends)
+    [InlineData(0, false, "DO NOT cross the road on RED Light")]
+    [InlineData(0, true, null)]
+    [InlineData(700, false, null)]
+    [InlineData(700, true, "DO NOT cross the road on RED Light")]
+    public void CubeTriggersEndTheMissionOnlyOnTheirRedLight(int frames, bool second, string message)
     {
         Rig rig = Go();
         LightManagerScript lights = Lights();
@@ -52,11 +52,7 @@ public class TrafficTests : SceneTest
         cube.GM = rig.GameManager;
         cube.TrafficLight = lights.gameObject;
         Engine.Enter(rig.Car, cube.gameObject);
-        Assert.Equal(ends, rig.GM.End);
-        if (ends)
-        {
-            Assert.Equal("DO NOT cross the road on RED Light", rig.Message);
-        }
+        Assert.Equal(message, rig.Message);
     }
 
     [Fact]

@@ -46,10 +46,8 @@ namespace UnityEngine.AI
     }
 }
 
-/// <summary>
-/// RuleScript imports this namespace and uses nothing from it; a namespace with no type in it
-/// does not reach another assembly, so it holds this one empty type.
-/// </summary>
+// RuleScript imports this namespace and uses nothing from it; a namespace with no type in it
+// does not reach another assembly, so it holds this one empty type.
 namespace UnityEngine.Rendering
 {
     internal static class Placeholder
