@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs the overtake mission. The car must exceed 50, slow below 10 outside BigTrigger1, and is
-/// then teleported for the reverse part.
+/// Runs the overtake mission. The car must exceed 50 km/h, slow below 10 m/s outside BigTrigger1,
+/// and is then teleported for the reverse part.
 /// </summary>
 public class InfoMessage03 : MonoBehaviour
 {
@@ -48,8 +48,8 @@ public class InfoMessage03 : MonoBehaviour
 
     void Update()
     {
-        // Rigidbody velocity magnitude is in units per second, not a converted speed.
-        if (Tocus.GetComponent<Rigidbody>().velocity.magnitude > 50)
+        // The Rigidbody speed in m/s is converted to km/h, the unit that the mission's message asks in.
+        if (Tocus.GetComponent<Rigidbody>().velocity.magnitude * 3.6f > 50)
         {
             part1 = true;
         }

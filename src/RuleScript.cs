@@ -29,11 +29,11 @@ public class RuleScript : MonoBehaviour
 
     void Update()
     {
-        // When both big triggers report the player inside, any speed under 40 ends the run; the
-        // Rigidbody speed is in m/s.
+        // When both big triggers report the player inside, any speed under 40 km/h ends the run; the
+        // Rigidbody speed in m/s is converted to km/h.
         if(BigTrigger1.GetComponent<BigTrigger1Script>().IN1 == true && BigTrigger2.GetComponent<BigTrigger2Script>().IN2 == true)
         {
-            if (Tocus.GetComponent<Rigidbody>().velocity.magnitude < 40)
+            if (Tocus.GetComponent<Rigidbody>().velocity.magnitude * 3.6f < 40)
             {
                 GameManager.GetComponent<GameManagerScript>().EndGame("Cars which speed is less than 40 are allowed to move only on extreme side of road");
             }

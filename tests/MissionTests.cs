@@ -90,8 +90,8 @@ public class MissionTests : SceneTest
 
     [Theory]
     [InlineData("central", 0f, "You have to pass cars firts")]
-    [InlineData("big", 39f, "Cars which speed is less than 40 are allowed to move only on extreme side of road")]
-    [InlineData("big", 40f, null)]
+    [InlineData("big", 11f, "Cars which speed is less than 40 are allowed to move only on extreme side of road")]
+    [InlineData("big", 11.2f, null)]
     public void RulesEndWhenTheCarDoesNotGiveWayOrIsSlowOffTheExtremeSide(string where, float speed, string message)
     {
         Rig rig = Go();
@@ -163,7 +163,7 @@ public class MissionTests : SceneTest
         Engine.Enter(rig.Car, overtake.gameObject);
         Assert.StartsWith("In this mission you have to accelerate car to 50 km / h", rig.GM.InfoText.text);
         rig.GM.GoMethod();
-        body.velocity = new Vector3(51, 0, 0);
+        body.velocity = new Vector3(14, 0, 0);
         Engine.Frame();
         rig.Car.transform.position = new Vector3(3700, 0, -9);
         Engine.Enter(rig.Car, overtake.BigTrigger1);
