@@ -15,7 +15,7 @@ public class WarningScript : MonoBehaviour
 
     public void Warning()
     {
-        this.enabled = true;
+        this.gameObject.SetActive(true);
         WarningAnimation.Play();
     }
     public void EndAnim()

@@ -83,7 +83,7 @@ public class CarTests : SceneTest
             "You should be more careful and do not collide too much", "You have to be more careful and do not collide too much" })
         {
             Engine.Collide(rig.Car, wall);
-            Assert.True(rig.Warning.activeSelf);
+            Assert.True(rig.Warning.activeSelf && rig.Warning.GetComponent<Animation>().isPlaying);
             Assert.Equal(text, rig.Warning.GetComponent<Text>().text);
             Assert.False(rig.GM.End);
         }

@@ -85,9 +85,15 @@ namespace UnityEngine
     {
         public bool isPlaying;
 
+        /// <summary>
+        /// An inactive object's animation does not play.
+        /// </summary>
         public void Play()
         {
-            isPlaying = true;
+            if (gameObject.activeSelf)
+            {
+                isPlaying = true;
+            }
         }
 
         public void Stop()
