@@ -21,10 +21,11 @@ public class GameManagerScript : MonoBehaviour
     public Text ButtonText;
     public GameObject WarningMessage;
     /// <summary>
-    /// Static, so the pause state carries over between scene loads unless Resume resets it.
+    /// Static; Start clears it, so a scene loaded from the pause menu starts unpaused.
     /// </summary>
     public static bool ISPause;
     public GameObject PauseMenu;
+    float ScaleBeforePause;
 
     /// <summary>
     /// The mission starts frozen at timeScale 0 until GoMethod sets it to 1.
@@ -32,6 +33,7 @@ public class GameManagerScript : MonoBehaviour
     void Start()
     {
         PauseMenu.SetActive(false);
+        ISPause = false;
         GoMessage.SetActive(true);
         Time.timeScale = 0;
         Info.SetActive(false);
@@ -55,16 +57,18 @@ public class GameManagerScript : MonoBehaviour
     void Pause()
     {
         PauseMenu.SetActive(true);
+        ScaleBeforePause = Time.timeScale;
         Time.timeScale = 0f;
         ISPause = true;
     }
     /// <summary>
-    /// Always sets timeScale to 1, which also unfreezes an open info pop-up or a slowed end screen.
+    /// Puts back the timeScale that Pause found, so an open info pop-up stays frozen and an end
+    /// screen slowed.
     /// </summary>
     public void Resume()
     {
         PauseMenu.SetActive(false);
-        Time.timeScale = 1f;
+        Time.timeScale = ScaleBeforePause;
         ISPause = false;
     }
     public void QuitGame()
@@ -90,8 +94,12 @@ public class GameManagerScript : MonoBehaviour
         MistakeText.GetComponent<Text>().text = Message;
         Tocus.GetComponent<SimpleCarController>().Stop1 = true;
         Tocus.GetComponent<SimpleCarController>().Stoper();
-        // Half speed, not zero, so the world keeps moving slowly behind the message.
-        Time.timeScale = 0.5f;
+        // Half speed, not zero, so the world keeps moving slowly behind the message; a pause stays
+        // frozen when a rule calls this again every frame.
+        if (!ISPause)
+        {
+            Time.timeScale = 0.5f;
+        }
         // Next picks whether the next-mission button is offered. Only a completed mission sets it
         // true.
         if (!Next)
