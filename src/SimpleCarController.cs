@@ -103,7 +103,7 @@ public class SimpleCarController : MonoBehaviour
         }
     }
 
-    public void IKJL()
+    public void CheckFall()
     {
         // Falling below y = 0 ends the run and puts the car back at a fixed point with a level
         // heading.
@@ -294,7 +294,7 @@ public class SimpleCarController : MonoBehaviour
         Accelerate();
         UpdateWheelPoses();
         HandBrake();
-        IKJL();
+        CheckFall();
         Stoper();
         Lighting();
         OnEnable();
