@@ -136,8 +136,8 @@ public class GameManagerScript : MonoBehaviour
     /// </summary>
     public void InfoMassage(string str, string Go)
     {
-        InfoText.GetComponent<Text>().text = str;
-        ButtonText.GetComponent<Text>().text = Go;
+        InfoText.text = str;
+        ButtonText.text = Go;
         Info.SetActive(true);
         Time.timeScale = 0;
     }

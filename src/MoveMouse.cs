@@ -26,7 +26,6 @@ public class MoveMouse : MonoBehaviour
         if (Input.GetMouseButton(1))
         {
             //camera position
-            MyAngle = 0;
             // The offset from screen centre divided by width gives about -0.5 to 0.5. For example,
             // x=1440 on a 1920-wide screen gives 0.25 degrees per physics step.
             MyAngle = (MousePos.x - Screen.width / 2) / Screen.width;

@@ -20,7 +20,7 @@ public class SimpleCarBotScript : MonoBehaviour
     void Start()
     {
         // V is read once at start and is not read again in this class.
-        V = (rb.velocity).magnitude;
+        V = rb.velocity.magnitude;
         // Respawn points and headings for the two bot lanes; ID 0 uses TocusBot0 facing +90° and
         // ID 1 uses TocusBot1 facing -90°.
         TocusBot1 = new Vector3(102.7f, 0.5f, 2.7f);

@@ -20,7 +20,7 @@ public class SimpleCarBotScript1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        V = (rb.velocity).magnitude;
+        V = rb.velocity.magnitude;
         TocusBot1 = new Vector3(52.85f, 0.5f, 2.63f);
         TocusBot2 = new Vector3(-111, 0.5f, 57.5f);
     }

@@ -15,6 +15,6 @@ public class Speedometer : MonoBehaviour
     void Update()
     {
         // The speed shown is the Rigidbody speed in m/s rounded to a whole number.
-        text.text = ((Tocus.GetComponent<SimpleCarController>().rb.velocity.magnitude).ToString("0")) + " MPS";
+        text.text = Tocus.GetComponent<SimpleCarController>().rb.velocity.magnitude.ToString("0") + " MPS";
     }
 }
